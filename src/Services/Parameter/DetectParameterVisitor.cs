@@ -52,7 +52,7 @@ public class DetectParameterVisitor : IParameterVisitor
 
         // The event carries the expected value, so the handler receives the value the symbol
         // should end up with.
-        if (expBuiltinParameter.Value != parameter.Value)
+        if (!Equals(expBuiltinParameter.Value, parameter.Value))
         {
             _pendingEvents.Add(new ParameterValueChangingEventArgs(
                 parameter.KeyTypeInfo, expBuiltinParameter.Value));
@@ -68,7 +68,7 @@ public class DetectParameterVisitor : IParameterVisitor
         }
         _expSharedParameters[expSharedParameter] = true;
 
-        if (expSharedParameter.Value != parameter.Value)
+        if (!Equals(expSharedParameter.Value, parameter.Value))
         {
             _pendingEvents.Add(new ParameterValueChangingEventArgs(
                 parameter.KeyTypeInfo, expSharedParameter.Value));

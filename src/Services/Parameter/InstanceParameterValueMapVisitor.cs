@@ -37,8 +37,9 @@ public class InstanceParameterValueMapVisitor : IParameterVisitor
     #endregion
 
     #region コンストラクタ
-    public InstanceParameterValueMapVisitor(ISet<DParameter> instParameters)
+    public InstanceParameterValueMapVisitor(ISet<DParameter> instParameters, Action<string> onError)
     {
+        _onError = onError;
         _valueMap = new FamilyInstanceValueMap(null);
         // Virtual definitions and parameters that are not added per instance never need a value,
         // so they are excluded from the check.

@@ -1,0 +1,10 @@
+namespace Belnedex.Revit.Domain.Entities;
+
+/// <summary>
+/// パラメータの追加先
+/// </summary>
+public enum AddMode
+{
+    FamilySymbol,
+    FamilyInstance,
+}

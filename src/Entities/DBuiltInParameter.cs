@@ -1,0 +1,21 @@
+using Belnedex.Revit.Domain.Services.Parameter;
+using Belnedex.Revit.Domain.ValueObjects;
+
+namespace Belnedex.Revit.Domain.Entities;
+
+/// <summary>
+/// 組込みパラメータ
+/// </summary>
+public class DBuiltInParameter : DParameter
+{
+    #region コンストラクタ
+    public DBuiltInParameter(DElementId revitId, Definition definition, ParameterKeyTypeInfo keyTypeInfo, object value, AddMode addMode)
+        : base(revitId, definition, keyTypeInfo, value, addMode)
+    {
+    }
+    #endregion
+
+    #region メソッド
+    public override void Accept(IParameterVisitor visitor) => visitor.Visit(this);
+    #endregion
+}

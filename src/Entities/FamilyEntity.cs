@@ -1,0 +1,6 @@
+namespace Belnedex.Revit.Domain.Entities;
+
+/// <summary>
+/// ファミリ
+/// </summary>
+public record FamilyEntity(string Name, DElementId? RevitId);
