@@ -138,11 +138,11 @@ public class HostSide : ITransaction, IFamilyFileFinder, IFamilyFileRepository, 
 
     IReadOnlyCollection<SpaceEntity> ISpaceFinder.FindAll() => Spaces.Select(a => new SpaceEntity(a.Uid, a.Ceiling)).ToList();
 
-    SpaceEntity ISpaceFinder.Find(string uid) => Spaces.Where(a => a.Uid == uid).Select(a => new SpaceEntity(a.Uid, a.Ceiling)).First();
+    SpaceEntity ISpaceFinder.Find(string uid) => ((ISpaceFinder)this).FindAll().First(s => s.Uid == uid);
 
     IReadOnlyCollection<FloorEntity> IFloorFinder.FindAll() => Floors.Select(a => new FloorEntity(a.Uid, a.Ceiling)).ToList();
 
-    FloorEntity IFloorFinder.Find(string uid) => Floors.Where(a => a.Uid == uid).Select(a => new FloorEntity(a.Uid, a.Ceiling)).First();
+    FloorEntity IFloorFinder.Find(string uid) => ((IFloorFinder)this).FindAll().First(f => f.Uid == uid);
 
     public OptionEntity Find() => new(Offsets);
 
