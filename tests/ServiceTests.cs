@@ -67,6 +67,7 @@ public class ServiceTests
     [InlineData(3000, 3000, 0, 0, 0)]
     [InlineData(10000, 100, 3, 3, 1)]
     [InlineData(3000, 3000, 5, 3, 2)]
+    [InlineData(2400, 1000, 5, 4, 2)]
     public void DistributeXYEvenly_ShapesGridToArea(double lengthX, double lengthY, int count, int columns, int rows)
     {
         var points = CoordinateDistributor.DistributeXYEvenly(new Coordinate(Mm(0), Mm(0), Mm(0)), new Rectangle(Mm(lengthX), Mm(lengthY)), count);

@@ -85,12 +85,13 @@ public static class CoordinateDistributor
         }
 
         // When the rounded grid is too small, the axis that lost more to rounding gets one more
-        // row. For 5 points in a square, 2.24 × 2.24 rounds to 2 × 2, which becomes 3 × 2.
+        // row, and the other one too when that is still too few. For 5 points in a square,
+        // 2.24 × 2.24 rounds to 2 × 2, which becomes 3 × 2.
         if (xRowCount % 1 >= yRowCount % 1)
         {
-            return (xInt + 1, yInt);
+            return (xInt + 1, (xInt + 1) * yInt >= unitCount ? yInt : yInt + 1);
         }
-        return (xInt, yInt + 1);
+        return ((yInt + 1) * xInt >= unitCount ? xInt : xInt + 1, yInt + 1);
     }
     #endregion
 }
