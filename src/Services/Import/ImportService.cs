@@ -6,6 +6,7 @@ using Belnedex.Revit.Domain.Services.Queries;
 using Belnedex.Revit.Domain.Services.UnitOfWork;
 using Belnedex.Revit.Domain.UseCases;
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 
@@ -18,12 +19,12 @@ public class ImportService
 {
     private ITransaction _transaction;
 
-    private Func<string, string> _importParametrCommand;
+    private Func<string, string> _importParameterCommand;
     private readonly QueryContainerBase _queryContainer;
-    private readonly Family.FamilyFileFactory _fmilyFileFactory;
+    private readonly Family.FamilyFileFactory _familyFileFactory;
     private readonly ParameterFactory _parameterFactory;
-    private readonly ISaveProcessedFamilyUseCase _savePrcessedfamilyFile;
-    private readonly ILoadProcessedFamilyUseCase _loadPrcessedfamily;
+    private readonly ISaveProcessedFamilyUseCase _saveProcessedFamilyFile;
+    private readonly ILoadProcessedFamilyUseCase _loadProcessedFamily;
     private readonly IAddFamilyParameterFinder _addFamilyParameterFinder;
     private readonly Family.IFamilyFinder _familyFinder;
     private readonly FamilySymbol.IFamilySymbolFinder _familySymbolFinder;
@@ -37,12 +38,12 @@ public class ImportService
 
     public ImportService(
         ITransaction transaction,
-        Func<string, string> importParametrCommand,
+        Func<string, string> importParameterCommand,
         QueryContainerBase queryContainer,
-        Family.FamilyFileFactory fmilyFileFactory,
+        Family.FamilyFileFactory familyFileFactory,
         ParameterFactory parameterFactory,
-        ISaveProcessedFamilyUseCase savePrcessedfamilyFile,
-        ILoadProcessedFamilyUseCase loadPrcessedfamily,
+        ISaveProcessedFamilyUseCase saveProcessedFamilyFile,
+        ILoadProcessedFamilyUseCase loadProcessedFamily,
         IAddFamilyParameterFinder addFamilyParameterFinder,
         Family.IFamilyFinder familyFinder,
         FamilySymbol.IFamilySymbolFinder familySymbolFinder,
@@ -55,12 +56,12 @@ public class ImportService
         )
     {
         _transaction = transaction;
-        _importParametrCommand = importParametrCommand;
+        _importParameterCommand = importParameterCommand;
         _queryContainer = queryContainer;
-        _fmilyFileFactory = fmilyFileFactory;
+        _familyFileFactory = familyFileFactory;
         _parameterFactory = parameterFactory;
-        _savePrcessedfamilyFile = savePrcessedfamilyFile;
-        _loadPrcessedfamily = loadPrcessedfamily;
+        _saveProcessedFamilyFile = saveProcessedFamilyFile;
+        _loadProcessedFamily = loadProcessedFamily;
         _addFamilyParameterFinder = addFamilyParameterFinder;
         _familyFinder = familyFinder;
         _familySymbolFinder = familySymbolFinder;
@@ -85,14 +86,14 @@ public class ImportService
         {
             // The import command must run before the query container reads the file, because the
             // queries depend on what it imports.
-            _importParametrCommand.Invoke(filePath);
+            _importParameterCommand.Invoke(filePath);
             _queryContainer.SetFilePath(new FileInfo(filePath));
 
             var familyFileDtos = _queryContainer.FamilyFileQuery.GetAllFamilyFiles();
-            var registeredFamilyFiles = new System.Collections.Generic.List<FamilyFileInfo>();
+            var registeredFamilyFiles = new List<FamilyFileInfo>();
             foreach (var dto in familyFileDtos)
             {
-                var familyFileInfo = _fmilyFileFactory.Create(dto);
+                var familyFileInfo = _familyFileFactory.Create(dto);
                 // A family file that cannot be found is skipped without any message.
                 if (familyFileInfo is not null)
                 {
@@ -101,7 +102,7 @@ public class ImportService
                         .Select(dto => _parameterFactory.Create(dto))
                         .Where(p => p is not null);
 
-                    var savedFamilyFile = _savePrcessedfamilyFile.Execute(familyFileInfo, parameters);
+                    var savedFamilyFile = _saveProcessedFamilyFile.Execute(familyFileInfo, parameters);
                     registeredFamilyFiles.Add(savedFamilyFile);
                 }
             }
@@ -110,12 +111,12 @@ public class ImportService
             // so the type lookups below can find it.
             foreach (var familyFile in registeredFamilyFiles)
             {
-                var revitFamily = _loadPrcessedfamily.Execute(familyFile);
+                var revitFamily = _loadProcessedFamily.Execute(familyFile);
                 _queryContainer.AddMapping(revitFamily.Name, revitFamily.RevitId!.Value);
             }
 
-            var detectsymbolDtos = _queryContainer.DetectSymbolQuery.GetAllDetectSymbols();
-            foreach (var dto in detectsymbolDtos)
+            var detectSymbolDtos = _queryContainer.DetectSymbolQuery.GetAllDetectSymbols();
+            foreach (var dto in detectSymbolDtos)
             {
                 var revitFamily = _familyFinder.FindById(dto.FamilyId);
                 var creatingParameters = dto.Parameters
@@ -138,7 +139,7 @@ public class ImportService
                     _queryContainer.PlotInstancesQuery,
                     _hostOffsetCalculator,
                     _parameterFactory);
-            var createdInstances = new System.Collections.Generic.List<FamilyInstanceEntity>();
+            var createdInstances = new List<FamilyInstanceEntity>();
             // Rooms are processed before floors. Each group's instances get their values written
             // right after they are placed.
             foreach (var space in _spaceFinder.FindAll())
