@@ -29,8 +29,8 @@ public class HostQueryContainer : QueryContainerBase, IFamilyFileQuery, IDetectS
     public IEnumerable<DetectFamilySymbolDto> GetAllDetectSymbols() => File.Symbols.Select(row => new DetectFamilySymbolDto(
         Mappings[row.FamilyName], row.SpecUid, new FamilySymbolNameEqualSelector(row.SymbolName), row.Parameters));
 
-    public IReadOnlyCollection<PlotInstanceDto> GetPlotInstances(string installtionUid) => File.Equipment
-        .Where(row => row.InstallationUid == installtionUid)
+    public IReadOnlyCollection<PlotInstanceDto> GetPlotInstances(string installationUid) => File.Equipment
+        .Where(row => row.InstallationUid == installationUid)
         .Select(row => new PlotInstanceDto(Mappings[row.SpecUid], row.Count, row.InstallationType, row.Parameters))
         .ToList();
     #endregion

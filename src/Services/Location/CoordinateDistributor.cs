@@ -30,19 +30,19 @@ public static class CoordinateDistributor
 
         double xLength = rectangle.LengthX.InMillimeters;
         double yLength = rectangle.LengthY.InMillimeters;
-        (int xRowCount, int YRowCount) = GetRowCount(xLength, yLength, count);
+        (int xRowCount, int yRowCount) = GetRowCount(xLength, yLength, count);
 
         // Each point is placed at the centre of its cell. For example, a length of 3000 mm with 3
         // columns gives a step of 1000 mm and x values of 500, 1500 and 2500.
         double xStepMm = xLength / xRowCount;
-        double yStepMm = yLength / YRowCount;
+        double yStepMm = yLength / yRowCount;
 
         for (int i = 0; i < count; i++)
         {
             // Points fill the longer row count first. When the grid has more cells than count, the
             // last row is left partly empty.
-            double x = xRowCount >= YRowCount ? i % xRowCount : i / YRowCount;
-            double y = xRowCount >= YRowCount ? i / xRowCount : i % YRowCount;
+            double x = xRowCount >= yRowCount ? i % xRowCount : i / yRowCount;
+            double y = xRowCount >= yRowCount ? i / xRowCount : i % yRowCount;
 
             x = (x + 0.5) * xStepMm;
             y = (y + 0.5) * yStepMm;

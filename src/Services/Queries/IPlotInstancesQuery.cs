@@ -8,6 +8,6 @@ namespace Belnedex.Revit.Domain.Services.Queries
         /// <summary>
         /// Returns the plot instances that belong to one installation uid.
         /// </summary>
-        IReadOnlyCollection<PlotInstanceDto> GetPlotInstances(string installtionUid);
+        IReadOnlyCollection<PlotInstanceDto> GetPlotInstances(string installationUid);
     }
 }
