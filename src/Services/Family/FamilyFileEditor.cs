@@ -51,7 +51,7 @@ namespace Belnedex.Revit.Domain.Services.Family
             RawFamilyFile.Delete();
             File.Copy(orgFamilyFileInfo.FileInfo.FullName, RawFamilyFile.FetchFilePath());
 
-            ProcessedFamilyFile = FamilyFileInfo.Create(Path.Combine(_workingDirectory.FullName, $"{orgFamilyFileInfo.FamilyName}"));
+            ProcessedFamilyFile = FamilyFileInfo.Create(Path.Combine(_workingDirectory.FullName, orgFamilyFileInfo.FamilyName));
             // Only the processed path is cleared here; the file itself is not created by this
             // method.
             ProcessedFamilyFile.Delete();

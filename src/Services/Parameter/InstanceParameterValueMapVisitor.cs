@@ -27,7 +27,7 @@ public class InstanceParameterValueMapVisitor : IParameterVisitor
             // still returns the partial map.
             if (_uncheckedInstParameters.Count > 0)
             {
-                var uncheckedInstParam = _uncheckedInstParameters.First()!;
+                var uncheckedInstParam = _uncheckedInstParameters.First();
                 _onError?.Invoke($"セット対象のパラメータがシンボルにない: {uncheckedInstParam.Name}");
             }
 

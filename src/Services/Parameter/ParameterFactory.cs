@@ -69,7 +69,7 @@ public class ParameterFactory
                         converted,
                         dto.AddTarget);
                 }
-                sb.AppendLine($"共有パラメータ定義の取得に失敗.");
+                sb.AppendLine("共有パラメータ定義の取得に失敗.");
                 goto case ParameterKeyTypes.Family;
 
             case ParameterKeyTypes.Unknown:
